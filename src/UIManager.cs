@@ -111,6 +111,7 @@ public class UIManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Init ();
+		Social.localUser.Authenticate (ProcessAuthentication);
 	}
 
 	// Update is called once per frame
