@@ -45,11 +45,6 @@ namespace UnityEngine
 			return base.GetHashCode ();
 		}
 
-		public override string ToString ()
-		{
-			return name;
-		}
-
 		/// <summary>
 		/// Copies the GameObject with its children and components to the scene root, keeping the
 		/// original's world position, scale and activeSelf. Fields are copied except delegates and

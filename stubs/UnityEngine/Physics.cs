@@ -79,7 +79,7 @@ namespace UnityEngine
 			hit = new RaycastHit ();
 			foreach (BoxCollider box in Active ())
 				if (box.Front () >= ray.origin.z && Inside (box.Bounds (), ray.origin) && (hit.collider == null || box.Front () < ((BoxCollider)hit.collider).Front ()))
-					hit = new RaycastHit { collider = box, point = new Vector3 (ray.origin.x, ray.origin.y, box.Front ()) };
+					hit = new RaycastHit { collider = box };
 			return hit.collider != null;
 		}
 
