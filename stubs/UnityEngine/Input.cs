@@ -110,11 +110,16 @@ namespace UnityEngine
 
 		public static int targetFrameRate { get; set; } = -1;
 
+		static string persistentFolder = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.ApplicationData), "unity3d", "Game");
+
 		/// <summary>
 		/// A per-user folder outside the checkout, as Unity's player uses; a test points it at a
-		/// temporary folder.
+		/// temporary folder. Like Unity's, it exists when it is read.
 		/// </summary>
-		public static string persistentDataPath { get; set; } = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.ApplicationData), "unity3d", "Game");
+		public static string persistentDataPath {
+			get { Directory.CreateDirectory (persistentFolder); return persistentFolder; }
+			set { persistentFolder = value; }
+		}
 
 		public static string dataPath {
 			get { return AppContext.BaseDirectory.TrimEnd ('/'); }
