@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -30,9 +29,6 @@ public abstract class Session : IDisposable
 	{
 		Engine.Reset ();
 		GameCondition.CurrentGameConditionState = GameConditionState.Uninitialized;
-		// The events too: the last scene's managers, gone without OnDisable, would still listen.
-		foreach (FieldInfo e in typeof(GameCondition).GetFields (BindingFlags.Static | BindingFlags.NonPublic))
-			e.SetValue (null, null);
 		UnityEngine.Random.InitState (7);
 		StartScene.Build ();
 		Engine.Frame ();

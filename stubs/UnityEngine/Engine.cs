@@ -17,13 +17,14 @@ namespace UnityEngine
 		internal static int frameCount;
 
 		/// <summary>
-		/// Empties the scene at once, with no OnDisable or OnDestroy, and forgets the game time, the
-		/// input and the PlayerPrefs read so far, as a new run of the program would.
+		/// Empties the scene at once, as quitting does, and forgets the game time, the input and the
+		/// PlayerPrefs read so far, as a new run of the program would.
 		/// </summary>
 		public static void Reset ()
 		{
 			foreach (GameObject go in objects.ToArray ())
-				Remove (go);
+				if (go.transform.parent == null)
+					DestroyNow (go);
 			objects.Clear ();
 			behaviours.Clear ();
 			coroutines.Clear ();
