@@ -20,8 +20,10 @@ public static class StartScene
 		prefabs.SetActive (false);
 		GameObject baseBlock = Prefab ("BaseBlockPrefab", prefabs);
 		baseBlock.AddComponent<tk2dSlicedSprite> ();
+		// Texts the game leaves uncoloured (the result panel's, the clock) are grey, which reads on the
+		// good, the bad and the red result panels alike.
 		GameObject text = Prefab ("TextPrefab", prefabs);
-		text.AddComponent<tk2dTextMesh> ();
+		text.AddComponent<tk2dTextMesh> ().color = new Color (0.5f, 0.5f, 0.5f);
 		GameObject scroll = Prefab ("ScrollPrefab", prefabs);
 		scroll.AddComponent<tk2dUILayout> ();
 		scroll.AddComponent<tk2dUIScrollableArea> ().contentContainer = Prefab ("Content", scroll);

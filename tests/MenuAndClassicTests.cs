@@ -35,7 +35,7 @@ public class MenuAndClassicTests : Session
 		Type ("wait 1");
 		string screen = Screen ();
 		Assert.Contains ("经典模式", screen);
-		Assert.Matches ("text TextPrefab\\(Clone\\) #FFFFFFFF 320 710 \\d+\\.\\d{3}''", screen);
+		Assert.Matches ("text TextPrefab\\(Clone\\) #808080FF 320 710 \\d+\\.\\d{3}''", screen);
 		Assert.Contains ("最佳: ", screen);
 		Assert.True (SaveManager.GetTimeRecordForTheme (GameMode.jingdian) > 0);
 		Assert.Contains ("play cheer", printed.ToString ());

@@ -59,7 +59,7 @@ public class ModeTests : Session
 		Hit (5, "0.2");
 		Type ("wait 28");
 		string screen = Screen ();
-		Assert.Matches ("text HintLabel #FFFFFFFF 320 1079 0\\.\\d{3}''", screen);
+		Assert.Matches ("text HintLabel #808080FF 320 1079 0\\.\\d{3}''", screen);
 		Assert.DoesNotContain ("禅模式", screen);
 		Type ("wait 1.5");
 		screen = Screen ();
@@ -72,7 +72,7 @@ public class ModeTests : Session
 	{
 		Open (176);
 		Keep (3);
-		Assert.Matches ("text HintLabel #FFFFFFFF 320 1079 3\\.0\\d/S", Screen ());
+		Assert.Matches ("text HintLabel #808080FF 320 1079 3\\.0\\d/S", Screen ());
 		Type ("wait 3");
 		string screen = Screen ();
 		string speed = Regex.Match (screen, "320 710 (\\d\\.\\d\\d)/S").Groups [1].Value;

@@ -47,9 +47,9 @@ public class PanelTests : PlaySession
 	{
 		LoseClassic ();
 		string screen = Screen ();
-		Assert.Contains ("text TextPrefab(Clone) #FFFFFFFF 320 284 返回", screen);
-		Assert.Contains ("text TextPrefab(Clone) #FFFFFFFF 491 284 重来", screen);
-		Assert.Contains ("text TextPrefab(Clone) #FFFFFFFF 149 284 炫耀", screen);
+		Assert.Contains ("text TextPrefab(Clone) #808080FF 320 284 返回", screen);
+		Assert.Contains ("text TextPrefab(Clone) #808080FF 491 284 重来", screen);
+		Assert.Contains ("text TextPrefab(Clone) #808080FF 149 284 炫耀", screen);
 
 		string home = dataFolder + "/home.png";
 		string shared = Output (() => Type ("tap 149 284", "wait 0.1"));
