@@ -63,7 +63,6 @@ namespace UnityEngine
 			var lines = new List<string> ();
 			foreach (var pair in Values)
 				lines.Add ((pair.Value is int ? "int" : "float") + "\t" + pair.Key + "\t" + ((IFormattable)pair.Value).ToString (null, CultureInfo.InvariantCulture));
-			Directory.CreateDirectory (Application.persistentDataPath);
 			File.WriteAllLines (FilePath, lines);
 		}
 	}
