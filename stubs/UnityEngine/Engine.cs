@@ -179,11 +179,7 @@ namespace UnityEngine
 				foreach (Transform child in go.transform.children.ToArray ())
 					DestroyNow (child.gameObject);
 				foreach (Component c in go.components.ToArray ())
-					if (c is MonoBehaviour mb && mb.awoken) {
-						if (mb.enabled && go.activeInHierarchy)
-							Call (mb, "OnDisable", null);
-						Call (mb, "OnDestroy", null);
-					}
+					DestroyNow (c);
 				Remove (go);
 			} else if (obj is Component c && !(c is Transform)) {
 				if (c is MonoBehaviour mb && mb.awoken) {
