@@ -25,8 +25,6 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray ())
 				if (go.transform.parent == null)
 					DestroyNow (go);
-			objects.Clear ();
-			behaviours.Clear ();
 			coroutines.Clear ();
 			pendingDestroys.Clear ();
 			Physics.overlapping.Clear ();
@@ -193,8 +191,6 @@ namespace UnityEngine
 
 		static void Remove (GameObject go)
 		{
-			foreach (Transform child in go.transform.children.ToArray ())
-				Remove (child.gameObject);
 			foreach (Component c in go.components.ToArray ())
 				RemoveComponent (c);
 			if (go.transform.parentTransform != null)
