@@ -1,6 +1,6 @@
-// Stand-in for the ShareSDK plug-in: there is no share service here. It keeps what it is given, writes
-// the share menu's content as lines and answers the share at once as done on the first configured
-// platform. ShareSDK is not in the repository; see README.md.
+// Stand-in for the ShareSDK plug-in: there is no share service here. It keeps the configured
+// platforms, writes the share menu's content as lines and answers the share at once as done on the
+// first configured platform. ShareSDK is not in the repository; see README.md.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -37,26 +37,20 @@ namespace cn.sharesdk.unity3d
 
 	public static class ShareSDK
 	{
-		static string appKey;
-		static string callbackObjectName;
 		static readonly List<PlatformType> platforms = new List<PlatformType> ();
-		static readonly Dictionary<PlatformType, Hashtable> configs = new Dictionary<PlatformType, Hashtable> ();
 
 		public static void open (string key)
 		{
-			appKey = key;
 		}
 
 		public static void setCallbackObjectName (string name)
 		{
-			callbackObjectName = name;
 		}
 
 		public static void setPlatformConfig (PlatformType type, Hashtable config)
 		{
-			if (!configs.ContainsKey (type))
+			if (!platforms.Contains (type))
 				platforms.Add (type);
-			configs [type] = config;
 		}
 
 		public static void showShareMenu (PlatformType[] types, Hashtable content, int x, int y, MenuArrowDirection direction, ShareResultEvent resultHandler)

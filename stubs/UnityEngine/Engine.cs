@@ -28,7 +28,7 @@ namespace UnityEngine
 			coroutines.Clear ();
 			pendingDestroys.Clear ();
 			Physics.overlapping.Clear ();
-			Input.Clear ();
+			Input.EndFrame ();
 			tk2dUIItem.pressed = null;
 			Time.now = 0;
 			frameCount = 0;

@@ -36,7 +36,6 @@ namespace UnityEngine
 	/// </summary>
 	public static class Input
 	{
-		internal static bool held;
 		internal static bool pressedThisFrame;
 		internal static bool releasedThisFrame;
 		static readonly HashSet<KeyCode> keys = new HashSet<KeyCode> ();
@@ -64,7 +63,7 @@ namespace UnityEngine
 		public static void Press (float x, float y)
 		{
 			mousePosition = new Vector3 (x, y, 0);
-			held = pressedThisFrame = true;
+			pressedThisFrame = true;
 		}
 
 		public static void Move (float x, float y)
@@ -74,7 +73,6 @@ namespace UnityEngine
 
 		public static void Release ()
 		{
-			held = false;
 			releasedThisFrame = true;
 		}
 
@@ -87,12 +85,6 @@ namespace UnityEngine
 		{
 			pressedThisFrame = releasedThisFrame = false;
 			keys.Clear ();
-		}
-
-		internal static void Clear ()
-		{
-			held = false;
-			EndFrame ();
 		}
 	}
 
