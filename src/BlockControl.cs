@@ -30,9 +30,11 @@ public class BlockControl : MonoBehaviour {
 
 
 	public void OnClickRight(){
-		// The overlay is a clone of this tile, including this script, parented under it so it
-		// moves with the tile and is disabled with it on recycle.
+		// The overlay is a clone of this tile, parented under it so it moves with the tile. Its
+		// collider is removed, so it is never hit or recycled as a tile; DestoryZoneControl
+		// destroys it when the tile is recycled.
 		GameObject mMask = Instantiate (gameObject) as GameObject;
+		Destroy (mMask.GetComponent<BoxCollider> ());
 		mMask.transform.parent = m_Transform;
 		mMask.transform.localPosition = new Vector3 (0, 0, -0.1f);
 		// Starts at zero scale and grows to full size over half a second.

@@ -11,11 +11,13 @@ public class DestoryZoneControl : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Flags are reset before the tile is queued, because the queue hands back tiles that are
-	/// reused as they are.
+	/// Flags are reset and overlays destroyed before the tile is queued, because the queue hands
+	/// back tiles that are reused as they are.
 	/// </summary>
 	void OnTriggerEnter(Collider other){
 		if (other.GetComponent<BlockControl>()) {
+			for (int i = 0; i < other.transform.childCount; i++)
+				Destroy(other.transform.GetChild(i).gameObject);
 			other.GetComponent<BlockControl>().StartBlock=false;
 			other.GetComponent<BlockControl>().EndBlock=false;
 			other.GetComponent<BlockControl>().ShuangjiBlock=false;

@@ -208,11 +208,10 @@ public class GameSceneManager : MonoBehaviour {
 		// the blocks in the recycle map.
 		for (int i = 0; i < (Globe.FrontRows + Globe.BehindRows); i++){
 			for (int j = 0; j < Globe.TotalColumns; j++){	//依次回收方块.RecycleBlocks.Count = 28 （开局初始化时）
-				RecycleBlocks.Enqueue(Instantiate(BaseBlockPrefab) as GameObject);
-				// Peek returns the oldest block in the queue, not the one just added. After the
-				// first pass this disables the same object again, and newly added blocks keep
-				// whatever active state the prefab has until they are dequeued.
-				RecycleBlocks.Peek().SetActive(false);
+				GameObject pooledBlock = Instantiate(BaseBlockPrefab) as GameObject;
+				// Each new block is hidden before it is queued, so none shows until it is dequeued.
+				pooledBlock.SetActive(false);
+				RecycleBlocks.Enqueue(pooledBlock);
 			}
 		}
 		GameObject newBlock;
@@ -977,6 +976,7 @@ public class GameSceneManager : MonoBehaviour {
 		var tex = new Texture2D (width, height, TextureFormat.RGB24, false);
 		tex.ReadPixels (new Rect (0, 0, width, height), 0, 0);
 		byte[] imagebytes = tex.EncodeToPNG ();
+		Destroy (tex);
 		System.IO.File.WriteAllBytes (Application.persistentDataPath + "/home.png", imagebytes);
 		UIManager.Instance.gameObject.GetComponent<ShareController>().Share("#别踩彩块#" + AllInfo.GetModeNameByMode(CurrentGameMode) + "!不服来战！下载链接: http://itunes.apple.com/app/idYOUR_APP_ID", Application.persistentDataPath + "/home.png", "http://itunes.apple.com/app/idYOUR_APP_ID");
 	}

@@ -30,9 +30,10 @@ public class InputControl : MonoBehaviour
                 {
                     if (touch.phase == TouchPhase.Began && OnClickOnPos != null)
                     {
-                        // Touch positions are passed on in raw screen pixels, without the scaling
-                        // applied to mouse clicks below.
-                        OnClickOnPos(touch.position);
+                        // Touch positions are scaled to tk2d target-resolution units, as mouse clicks
+                        // are below.
+                        float touchScale = tk2dCamera.Instance.TargetResolution.x / Screen.width;
+                        OnClickOnPos(new Vector2(touch.position.x * touchScale, touch.position.y * touchScale));
                     }
                 }
             }

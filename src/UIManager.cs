@@ -872,13 +872,12 @@ public class UIManager : MonoBehaviour {
 	}
 		
 	public void OnClick_Theme() {
-		// ShowTheme is set even when the slide is refused. Update uses this flag to route Escape
-		// to OnClick_Back.
-		ShowTheme = true;
 		// UIInPosition acts as a lock while a tween is running. It is cleared here and set again
 		// only by MoveInPosition when the tween completes, so repeated taps cannot stack slides.
 		if (UIInPosition) {
-
+			// ShowTheme is set only when the slide starts. Update uses this flag to route Escape
+			// to OnClick_Back.
+			ShowTheme = true;
 			UIInPosition = false;
 			iTween.MoveTo (ScrollView_MainMenu, iTween.Hash (
 				"position", ScrollView_MainMenu.transform.position + new Vector3(-1f * tk2dCamera.Instance.TargetResolution.x, 0, 0),

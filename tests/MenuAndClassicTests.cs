@@ -57,4 +57,16 @@ public class MenuAndClassicTests : Session
 		Assert.Contains ("败了", screen);
 		Assert.Equal (-1, SaveManager.GetTimeRecordForTheme (GameMode.jingdian));
 	}
+
+	[Fact]
+	public void ClassicPoolIsHiddenAndReusedBlocksComeBackWithoutOverlays ()
+	{
+		Type ("tap 320 816", "wait 1", "tap 320 500");
+		Assert.All (GameSceneManager.Instance.RecycleBlocks, block => Assert.False (block.activeSelf));
+		for (int i = 0; i < 17; i++) {
+			TapGood ();
+			Type ("wait 0.1");
+		}
+		Assert.All (GameSceneManager.Instance.GoodQueue, block => Assert.Equal (0, block.transform.childCount));
+	}
 }

@@ -78,6 +78,14 @@ public class PanelTests : PlaySession
 	}
 
 	[Fact]
+	public void ThemeTappedWhileTheMenuSlidesBackLeavesEscapeAlone ()
+	{
+		LoseClassic ();
+		Type ("tap 320 284", "wait 0.25", "tap 320 1029", "wait 1", "key Escape", "wait 1");
+		Assert.Contains ("text TextPrefab(Clone) #000000FF 320 816 经典", Screen ());
+	}
+
+	[Fact]
 	public void ColourSlidersAndRandomRecolourEverythingAndAreSaved ()
 	{
 		Type ("tap 320 1029", "wait 1", "tap 448 984");
