@@ -142,7 +142,7 @@ public class GameSceneManager : MonoBehaviour {
 			tk2dTextMesh HintT = HintG.GetComponent<tk2dTextMesh>();
 			HintT.transform.parent = HintPanel.transform;
 			HintT.transform.localPosition = new Vector3(0, 0, -0.1f);
-			HintT.GetComponent<tk2dTextMesh>().scale *= tk2dCamera.Instance.TargetResolution.y * 0.12f / 2 / 180;
+			HintT.GetComponent<tk2dTextMesh>().scale *= tk2dCamera.Instance.TargetResolution.y * 0.12f / 2 / AllInfo.FontSize;
 			HintT.GetComponent<tk2dTextMesh>().text = GeyModeHint();
 			HintT.GetComponent<tk2dTextMesh>().color = ThemeManager.Instance.CurrentBadColor;
 
@@ -176,7 +176,7 @@ public class GameSceneManager : MonoBehaviour {
 			HintLabel.name = "HintLabel";
 			HintLabel.transform.position = new Vector3(0, BlockHeight * 1.8f, -1);
 			HintLabelText = HintLabel.GetComponent<tk2dTextMesh>();
-			HintLabelText.scale = new Vector3(BlockHeight / 4 / 180, BlockHeight / 4 / 180, 1);
+			HintLabelText.scale = new Vector3(BlockHeight / 4 / AllInfo.FontSize, BlockHeight / 4 / AllInfo.FontSize, 1);
 			HintLabelText.text = string.Empty;
 		}
 		else{
@@ -364,7 +364,7 @@ public class GameSceneManager : MonoBehaviour {
 			case GameMode.chan:
 				// Time-limited modes end when their limit runs out. In jieli, OnClickOnPos resets
 				// TimeUsed every 50 rows, which extends the game.
-				if (TimeUsed >= 30){
+				if (TimeUsed >= AllInfo.ChanModeTime){
 					Destroy(SpriteIcon);
 					GameCondition.TriggerGameOver();
 					GameFinished = true;
@@ -372,7 +372,7 @@ public class GameSceneManager : MonoBehaviour {
 				}
 				break;
 			case GameMode.jieli:
-				if (TimeUsed >= 10){
+				if (TimeUsed >= AllInfo.JieliModeTime){
 					Destroy(SpriteIcon);
 					GameCondition.TriggerGameOver();
 					GameFinished = true;
@@ -398,13 +398,13 @@ public class GameSceneManager : MonoBehaviour {
 				HintLabelText.text = (CurrentTouchableRow - 1).ToString();
 				break;
 			case GameMode.chan:
-				HintLabelText.text = (30 - TimeUsed).ToString("0.000") + "''"; 
+				HintLabelText.text = (AllInfo.ChanModeTime - TimeUsed).ToString("0.000") + "''"; 
 				break;
 			case GameMode.jisu:
 				HintLabelText.text = (RecycleMapControl.Instance.Speed / BlockHeight).ToString("0.00") + "/S";
 				break;
 			case GameMode.jieli:
-				HintLabelText.text = (10 - TimeUsed).ToString("0.000") + "''";
+				HintLabelText.text = (AllInfo.JieliModeTime - TimeUsed).ToString("0.000") + "''";
 				break;
 			}
 		}
@@ -422,7 +422,7 @@ public class GameSceneManager : MonoBehaviour {
 			// In jingdian, once row 50 is reached an extra full-screen block is placed above the
 			// rows and stored as GameOverPanel. GameOverWithArriveEnd later moves this block into
 			// view.
-			if (CurrentLastRow == 50){
+			if (CurrentLastRow == AllInfo.JingdianModeBlocks){
 				newBlock = Instantiate(BaseBlockPrefab) as GameObject;
 				GameOverPanel = newBlock;
 				newBlock.name = "EndBlock";
@@ -485,7 +485,7 @@ public class GameSceneManager : MonoBehaviour {
 					GoodQueue.Enqueue(newBlock.GetComponent<BlockControl>());
 					newBlock.GetComponent<BlockControl>().InitWith(CurrentLastRow, j, true);
 					newBlockSprite.color = ThemeManager.Instance.CurrentGoodColor;
-					if ((CurrentLastRow == 50) && CurrentGameMode == GameMode.jingdian){				//经典模式最后一行设置为终点方块
+					if ((CurrentLastRow == AllInfo.JingdianModeBlocks) && CurrentGameMode == GameMode.jingdian){				//经典模式最后一行设置为终点方块
 						newBlock.GetComponent<BlockControl>().EndBlock = true;
 					}
 					break;
@@ -850,7 +850,7 @@ public class GameSceneManager : MonoBehaviour {
 		TextOnScreen0.GetComponent<tk2dUIItem>().sendMessageTarget = this.gameObject;
 		TextOnScreen0.GetComponent<tk2dUIItem>().SendMessageOnClickMethodName = "OnClick_MainMenu";
 		TextOnScreen0.transform.parent = GameOverPanel.transform;
-		TextOnScreen0.GetComponent<tk2dTextMesh>().scale *= (0.25f * BlockHeight / 180);
+		TextOnScreen0.GetComponent<tk2dTextMesh>().scale *= (0.25f * BlockHeight / AllInfo.FontSize);
 
 		GameObject TextObj1 = Instantiate(TextPrefab) as GameObject;	//Restart Button
 		tk2dTextMesh TextOnScreen1 = TextObj1.GetComponent<tk2dTextMesh>();
@@ -864,7 +864,7 @@ public class GameSceneManager : MonoBehaviour {
 		TextOnScreen1.GetComponent<tk2dUIItem>().sendMessageTarget = this.gameObject;
 		TextOnScreen1.GetComponent<tk2dUIItem>().SendMessageOnClickMethodName = "OnClick_Restart";
 		TextOnScreen1.transform.parent = GameOverPanel.transform;
-		TextOnScreen1.GetComponent<tk2dTextMesh>().scale *= (0.25f * BlockHeight / 180);
+		TextOnScreen1.GetComponent<tk2dTextMesh>().scale *= (0.25f * BlockHeight / AllInfo.FontSize);
 
 		GameObject TextObj2 = Instantiate(TextPrefab) as GameObject;	//Share Button
 		tk2dTextMesh TextOnScreen2 = TextObj2.GetComponent<tk2dTextMesh>();
@@ -876,14 +876,14 @@ public class GameSceneManager : MonoBehaviour {
 		TextOnScreen2.GetComponent<tk2dUIItem>().sendMessageTarget = this.gameObject;
 		TextOnScreen2.GetComponent<tk2dUIItem>().SendMessageOnClickMethodName = "OnClick_Share";
 		TextOnScreen2.transform.parent = GameOverPanel.transform;
-		TextOnScreen2.GetComponent<tk2dTextMesh>().scale *= (0.25f * BlockHeight / 180);
+		TextOnScreen2.GetComponent<tk2dTextMesh>().scale *= (0.25f * BlockHeight / AllInfo.FontSize);
 
 		GameObject TextObj3 = Instantiate(TextPrefab) as GameObject;	//GameMode Text
 		tk2dTextMesh TextOnScreen3 = TextObj3.GetComponent<tk2dTextMesh>();
 		TextOnScreen3.text = AllInfo.GetModeNameByMode(CurrentGameMode);
 		TextOnScreen3.transform.position = new Vector3(0, BlockHeight * 1.4f, GameOverPanel.transform.position.z - 0.1f);
 		TextOnScreen3.transform.parent = GameOverPanel.transform;
-		TextOnScreen3.GetComponent<tk2dTextMesh>().scale *= (0.3f * BlockHeight / 180);
+		TextOnScreen3.GetComponent<tk2dTextMesh>().scale *= (0.3f * BlockHeight / AllInfo.FontSize);
 
 		GameObject TextObj4 = Instantiate(TextPrefab) as GameObject;	//Time Used Or Block Used
 		tk2dTextMesh TextOnScreen4 = TextObj4.GetComponent<tk2dTextMesh>();
@@ -910,7 +910,7 @@ public class GameSceneManager : MonoBehaviour {
 		}
 		TextOnScreen4.transform.position = new Vector3(0, 0.5f * BlockHeight, GameOverPanel.transform.position.z - 0.1f);
 		TextOnScreen4.transform.parent = GameOverPanel.transform;
-		TextOnScreen4.GetComponent<tk2dTextMesh>().scale *= (0.65f * BlockHeight / 180);
+		TextOnScreen4.GetComponent<tk2dTextMesh>().scale *= (0.65f * BlockHeight / AllInfo.FontSize);
 
 		GameObject TextObj5 = Instantiate(TextPrefab) as GameObject;	//Best Time Or Best Block
 		tk2dTextMesh TextOnScreen5 = TextObj5.GetComponent<tk2dTextMesh>();
@@ -937,7 +937,7 @@ public class GameSceneManager : MonoBehaviour {
 		}
 		TextOnScreen5.transform.position = new Vector3(0, 0, GameOverPanel.transform.position.z - 0.1f);
 		TextOnScreen5.transform.parent = GameOverPanel.transform;
-		TextOnScreen5.GetComponent<tk2dTextMesh>().scale *= (0.25f * BlockHeight / 180);
+		TextOnScreen5.GetComponent<tk2dTextMesh>().scale *= (0.25f * BlockHeight / AllInfo.FontSize);
 	}
 	/// <summary>
 	/// Slides the panel off to the left. GameOverPanelAniEnd destroys it when the slide ends.

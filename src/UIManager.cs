@@ -208,9 +208,9 @@ public class UIManager : MonoBehaviour {
 		Text_Theme.transform.parent = Button_Theme.transform;
 		// The small negative z draws the label in front of its button.
 		Text_Theme.transform.localPosition = new Vector3 (0f, 0f, -0.1f);
-		// Text height is half the button height relative to the prefab's 180 base. For a 240-tall
+		// Text height is half the button height relative to the font size of 180. For a 240-tall
 		// button this is 120 / 180, about 0.667 times the prefab scale.
-		Text_Theme.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / 180;
+		Text_Theme.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / AllInfo.FontSize;
 		Text_Theme.GetComponent<tk2dTextMesh> ().text = "自定义颜色";
 		Text_Theme.GetComponent<tk2dTextMesh> ().color = ThemeManager.Instance.CurrentBadColor;
 
@@ -237,7 +237,7 @@ public class UIManager : MonoBehaviour {
 		Text_Jingdian = (Instantiate (TextPrefab) as GameObject).GetComponent<tk2dTextMesh>();
 		Text_Jingdian.transform.parent = Button_Jingdian.transform;
 		Text_Jingdian.transform.localPosition = new Vector3 (0f, 0f, -0.1f);
-		Text_Jingdian.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / 180;
+		Text_Jingdian.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / AllInfo.FontSize;
 		Text_Jingdian.GetComponent<tk2dTextMesh> ().text = "经典";
 		Text_Jingdian.GetComponent<tk2dTextMesh> ().color = ThemeManager.Instance.CurrentGoodColor;
 
@@ -264,7 +264,7 @@ public class UIManager : MonoBehaviour {
 		Text_Jieji = (Instantiate (TextPrefab) as GameObject).GetComponent<tk2dTextMesh>();
 		Text_Jieji.transform.parent = Button_Jieji.transform;
 		Text_Jieji.transform.localPosition = new Vector3 (0f, 0f, -0.1f);
-		Text_Jieji.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / 180;
+		Text_Jieji.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / AllInfo.FontSize;
 		Text_Jieji.GetComponent<tk2dTextMesh> ().text = "街机";
 		Text_Jieji.GetComponent<tk2dTextMesh> ().color = ThemeManager.Instance.CurrentBadColor;
 
@@ -292,7 +292,7 @@ public class UIManager : MonoBehaviour {
 		Text_Chan = (Instantiate (TextPrefab) as GameObject).GetComponent<tk2dTextMesh>();
 		Text_Chan.transform.parent = Button_Chan.transform;
 		Text_Chan.transform.localPosition = new Vector3 (0f, 0f, -0.1f);
-		Text_Chan.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / 180;
+		Text_Chan.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / AllInfo.FontSize;
 		Text_Chan.GetComponent<tk2dTextMesh> ().text = "禅";
 		Text_Chan.GetComponent<tk2dTextMesh> ().color = ThemeManager.Instance.CurrentGoodColor;
 
@@ -319,7 +319,7 @@ public class UIManager : MonoBehaviour {
 		Text_Jisu = (Instantiate (TextPrefab) as GameObject).GetComponent<tk2dTextMesh>();
 		Text_Jisu.transform.parent = Button_Jisu.transform;
 		Text_Jisu.transform.localPosition = new Vector3 (0f, 0f, -0.1f);
-		Text_Jisu.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / 180;
+		Text_Jisu.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / AllInfo.FontSize;
 		Text_Jisu.GetComponent<tk2dTextMesh> ().text = "极速";
 		Text_Jisu.GetComponent<tk2dTextMesh> ().color = ThemeManager.Instance.CurrentBadColor;
 
@@ -346,7 +346,7 @@ public class UIManager : MonoBehaviour {
 		Text_Jieli = (Instantiate (TextPrefab) as GameObject).GetComponent<tk2dTextMesh>();
 		Text_Jieli.transform.parent = Button_Jieli.transform;
 		Text_Jieli.transform.localPosition = new Vector3 (0f, 0f, -0.1f);
-		Text_Jieli.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / 180;
+		Text_Jieli.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / AllInfo.FontSize;
 		Text_Jieli.GetComponent<tk2dTextMesh> ().text = "接力";
 		Text_Jieli.GetComponent<tk2dTextMesh> ().color = ThemeManager.Instance.CurrentGoodColor;
 
@@ -373,7 +373,7 @@ public class UIManager : MonoBehaviour {
 		Text_Xianjin = (Instantiate (TextPrefab) as GameObject).GetComponent<tk2dTextMesh>();
 		Text_Xianjin.transform.parent = Button_Xianjin.transform;
 		Text_Xianjin.transform.localPosition = new Vector3 (0f, 0f, -0.1f);
-		Text_Xianjin.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / 180;
+		Text_Xianjin.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / AllInfo.FontSize;
 		Text_Xianjin.GetComponent<tk2dTextMesh> ().text = "陷阱";
 		Text_Xianjin.GetComponent<tk2dTextMesh> ().color = ThemeManager.Instance.CurrentBadColor;
 
@@ -400,7 +400,7 @@ public class UIManager : MonoBehaviour {
 		Text_Shuangji = (Instantiate (TextPrefab) as GameObject).GetComponent<tk2dTextMesh>();
 		Text_Shuangji.transform.parent = Button_Shuangji.transform;
 		Text_Shuangji.transform.localPosition = new Vector3 (0f, 0f, -0.1f);
-		Text_Shuangji.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / 180;
+		Text_Shuangji.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / AllInfo.FontSize;
 		Text_Shuangji.GetComponent<tk2dTextMesh> ().text = "双击";
 		Text_Shuangji.GetComponent<tk2dTextMesh> ().color = ThemeManager.Instance.CurrentGoodColor;
 
@@ -427,7 +427,7 @@ public class UIManager : MonoBehaviour {
 		Text_Sound = (Instantiate (TextPrefab) as GameObject).GetComponent<tk2dTextMesh>();
 		Text_Sound.transform.parent = Button_Sound.transform;
 		Text_Sound.transform.localPosition = new Vector3 (0f, 0f, -0.1f);
-		Text_Sound.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / 180;
+		Text_Sound.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / AllInfo.FontSize;
 		Text_Sound.GetComponent<tk2dTextMesh> ().color = ThemeManager.Instance.CurrentBadColor;
 		// Normal and None have their own labels. Every other sound mode falls through to the
 		// default label.
@@ -466,7 +466,7 @@ public class UIManager : MonoBehaviour {
 		Text_Share = (Instantiate (TextPrefab) as GameObject).GetComponent<tk2dTextMesh>();
 		Text_Share.transform.parent = Button_Share.transform;
 		Text_Share.transform.localPosition = new Vector3 (0f, 0f, -0.1f);
-		Text_Share.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / 180;
+		Text_Share.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / AllInfo.FontSize;
 		Text_Share.GetComponent<tk2dTextMesh> ().text = "分享";
 		Text_Share.GetComponent<tk2dTextMesh> ().color = ThemeManager.Instance.CurrentGoodColor;
 
@@ -493,7 +493,7 @@ public class UIManager : MonoBehaviour {
 		Text_Hint = (Instantiate (TextPrefab) as GameObject).GetComponent<tk2dTextMesh>();
 		Text_Hint.transform.parent = Button_Hint.transform;
 		Text_Hint.transform.localPosition = new Vector3 (0f, 0f, -0.1f);
-		Text_Hint.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / 180;
+		Text_Hint.GetComponent<tk2dTextMesh> ().scale *= (Button_Height / 2) / AllInfo.FontSize;
 		if (SaveManager.GetHintOn ()) {
 			Text_Hint.GetComponent<tk2dTextMesh> ().text = "提示：开";
 		} else {
@@ -543,7 +543,7 @@ public class UIManager : MonoBehaviour {
 		Text_Back.transform.localPosition = new Vector3 (0f, 0f, -0.1f);
 		// The back label fills 80% of the 0.1H strip. For H = 1280 that is 128 * 0.8 / 180, about
 		// 0.569.
-		Text_Back.GetComponent<tk2dTextMesh> ().scale *= (tk2dCamera.Instance.TargetResolution.y * 0.1f) * 0.8f / 180;
+		Text_Back.GetComponent<tk2dTextMesh> ().scale *= (tk2dCamera.Instance.TargetResolution.y * 0.1f) * 0.8f / AllInfo.FontSize;
 		Text_Back.GetComponent<tk2dTextMesh> ().text = "返回";
 		Text_Back.GetComponent<tk2dTextMesh> ().color = ThemeManager.Instance.CurrentGoodColor;
 
@@ -608,9 +608,8 @@ public class UIManager : MonoBehaviour {
 		Text_Good_Random = Instantiate (TextPrefab) as GameObject;
 		Text_Good_Random.name = "Text_Good_Random";
 		// The glyph size is 0.7 of a quarter of the panel height (0.45 * H/4 * 0.7). It is divided
-		// by 180, which the code treats as the text prefab's base size. For H = 1280 that is about
-		// 100.8, giving a scale factor of 0.56.
-		Text_Good_Random.GetComponent<tk2dTextMesh>().scale *= 0.45f * (tk2dCamera.Instance.TargetResolution.y / 4) * 0.7f / 180;
+		// by the font size of 180. For H = 1280 that is about 100.8, giving a scale factor of 0.56.
+		Text_Good_Random.GetComponent<tk2dTextMesh>().scale *= 0.45f * (tk2dCamera.Instance.TargetResolution.y / 4) * 0.7f / AllInfo.FontSize;
 		Text_Good_Random.transform.parent = GoodColorPanel.transform;
 		// The random label is one row spacing below the B slider, mirroring the G offset with the
 		// opposite sign.
@@ -675,7 +674,7 @@ public class UIManager : MonoBehaviour {
 		Slider_Bad_B.GetComponent<SliderColorControl> ().SetThumbButtonColor(new Color(1f-Slider_Bad_B.GetComponent<tk2dUIScrollbar> ().Value, 1f-Slider_Bad_B.GetComponent<tk2dUIScrollbar> ().Value, 1f-Slider_Bad_B.GetComponent<tk2dUIScrollbar> ().Value));
 		Text_Bad_Random = Instantiate (TextPrefab) as GameObject;
 		Text_Bad_Random.name = "Text_Bad_Random";
-		Text_Bad_Random.GetComponent<tk2dTextMesh>().scale *= 0.45f * (tk2dCamera.Instance.TargetResolution.y / 4) * 0.7f / 180;
+		Text_Bad_Random.GetComponent<tk2dTextMesh>().scale *= 0.45f * (tk2dCamera.Instance.TargetResolution.y / 4) * 0.7f / AllInfo.FontSize;
 		Text_Bad_Random.transform.parent = BadColorPanel.transform;
 		Text_Bad_Random.transform.localPosition = new Vector3 (0f, tk2dCamera.Instance.TargetResolution.x * 0.04f - tk2dCamera.Instance.TargetResolution.y * 0.05625f - tk2dCamera.Instance.TargetResolution.y * 0.225f / 2, -0.1f);
 		Text_Bad_Random.GetComponent<tk2dTextMesh> ().text = "随机";
