@@ -73,8 +73,8 @@ public class GameSceneManager : MonoBehaviour {
 	/// </summary>
 	void Awake () {
 		Instance = this;
-		BlockWidth = tk2dCamera.Instance.TargetResolution.x / (float)Globe.TotalColumns;
-		BlockHeight = tk2dCamera.Instance.TargetResolution.y / (float)Globe.TotalColumns;
+		BlockWidth = tk2dCamera.Instance.TargetResolution.x / Globe.TotalColumns;
+		BlockHeight = tk2dCamera.Instance.TargetResolution.y / Globe.TotalColumns;
 		// The gap between blocks is 0.25% of the target height. Each block is drawn this much
 		// smaller than its cell, which leaves a thin line between blocks.
 		BlackLineWidth = tk2dCamera.Instance.TargetResolution.y * 0.0025f;
@@ -431,7 +431,7 @@ public class GameSceneManager : MonoBehaviour {
 					Debug.LogError("No Sliced Sprite Found!");
 					return;
 				}
-				newBlockSprite.dimensions = new Vector2(BlockWidth * (float)Globe.TotalColumns, BlockHeight * (float)Globe.TotalColumns);
+				newBlockSprite.dimensions = new Vector2(BlockWidth * Globe.TotalColumns, BlockHeight * Globe.TotalColumns);
 				newBlock.transform.position = new Vector3(0, CurrentLastRowTransform.position.y + 2.5f * BlockHeight, -0.1f);
 				if (!(newBlock.GetComponent<Rigidbody>())){
 					newBlock.AddComponent<Rigidbody>();

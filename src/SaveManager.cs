@@ -109,18 +109,15 @@ public static class SaveManager{
         float g = PlayerPrefs.GetFloat("GoodColor_G", 0 / 255);
         float b = PlayerPrefs.GetFloat("GoodColor_B", 0 / 255);
         float a = PlayerPrefs.GetFloat("GoodColor_A", 255 / 255);
-        Color newColor = new Color(r, g, b, a);
-
-
-        return newColor;
+        return new Color(r, g, b, a);
     }
 
-    public static void SetCurrentBadColor(Color GoodColor)
+    public static void SetCurrentBadColor(Color BadColor)
     {
-        PlayerPrefs.SetFloat("BadColor_R", GoodColor.r);
-        PlayerPrefs.SetFloat("BadColor_G", GoodColor.g);
-        PlayerPrefs.SetFloat("BadColor_B", GoodColor.b);
-        PlayerPrefs.SetFloat("BadColor_A", GoodColor.a);
+        PlayerPrefs.SetFloat("BadColor_R", BadColor.r);
+        PlayerPrefs.SetFloat("BadColor_G", BadColor.g);
+        PlayerPrefs.SetFloat("BadColor_B", BadColor.b);
+        PlayerPrefs.SetFloat("BadColor_A", BadColor.a);
         PlayerPrefs.Save();
     }
 
@@ -131,10 +128,7 @@ public static class SaveManager{
         float g = PlayerPrefs.GetFloat("BadColor_G", 255 / 255);
         float b = PlayerPrefs.GetFloat("BadColor_B", 255 / 255);
         float a = PlayerPrefs.GetFloat("BadColor_A", 255 / 255);
-        Color newColor = new Color(r, g, b, a);
-
-
-        return newColor;        
+        return new Color(r, g, b, a);
     }
 
 
