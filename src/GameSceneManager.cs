@@ -771,11 +771,11 @@ public class GameSceneManager : MonoBehaviour {
 		case GameMode.jingdian:
 		default:
 			if (GameFinished){
-				if (SaveManager.GetTimeRecordForTheme(CurrentGameMode) < 0){
+				if (SaveManager.GetTimeRecordForMode(CurrentGameMode) < 0){
 					SoundManager.Instance.Cheer();
 					SaveManager.SetRecord(CurrentGameMode, TimeUsed);
 				}
-				else if (SaveManager.GetTimeRecordForTheme(CurrentGameMode) > TimeUsed){
+				else if (SaveManager.GetTimeRecordForMode(CurrentGameMode) > TimeUsed){
 					SoundManager.Instance.Cheer();
 					SaveManager.SetRecord(CurrentGameMode, TimeUsed);
 				}
@@ -784,41 +784,41 @@ public class GameSceneManager : MonoBehaviour {
 		case GameMode.jieji:
 		case GameMode.xianjin:
 		case GameMode.shuangji:
-			if (SaveManager.GetBlockRecordForTheme(CurrentGameMode) < 0){
+			if (SaveManager.GetBlockRecordForMode(CurrentGameMode) < 0){
 				SoundManager.Instance.Cheer();
 				SaveManager.SetRecord(CurrentGameMode, CurrentTouchableRow - 1);
 			}
-			else if (SaveManager.GetBlockRecordForTheme(CurrentGameMode) < CurrentTouchableRow - 1){
+			else if (SaveManager.GetBlockRecordForMode(CurrentGameMode) < CurrentTouchableRow - 1){
 				SoundManager.Instance.Cheer();
 				SaveManager.SetRecord(CurrentGameMode, CurrentTouchableRow - 1);
 			}
 			break;
 		case GameMode.chan:
-			if (SaveManager.GetBlockRecordForTheme(CurrentGameMode) < 0){
+			if (SaveManager.GetBlockRecordForMode(CurrentGameMode) < 0){
 				SoundManager.Instance.Cheer();
 				SaveManager.SetRecord(CurrentGameMode, CurrentTouchableRow - 1);
 			}
-			else if (SaveManager.GetBlockRecordForTheme(CurrentGameMode) < CurrentTouchableRow - 1){
+			else if (SaveManager.GetBlockRecordForMode(CurrentGameMode) < CurrentTouchableRow - 1){
 				SoundManager.Instance.Cheer();
 				SaveManager.SetRecord(CurrentGameMode, CurrentTouchableRow - 1);
 			}
 			break;
 		case GameMode.jisu:
-			if (SaveManager.GetTimeRecordForTheme(CurrentGameMode) < 0){
+			if (SaveManager.GetTimeRecordForMode(CurrentGameMode) < 0){
 				SoundManager.Instance.Cheer();
 				SaveManager.SetRecord(CurrentGameMode, RecycleMapControl.Instance.Speed / BlockHeight);
 			}
-			else if (SaveManager.GetTimeRecordForTheme(CurrentGameMode) < RecycleMapControl.Instance.Speed / BlockHeight){
+			else if (SaveManager.GetTimeRecordForMode(CurrentGameMode) < RecycleMapControl.Instance.Speed / BlockHeight){
 				SoundManager.Instance.Cheer();
 				SaveManager.SetRecord(CurrentGameMode, RecycleMapControl.Instance.Speed / BlockHeight);
 			};
 			break;
 		case GameMode.jieli:
-			if (SaveManager.GetBlockRecordForTheme(CurrentGameMode) < 0){
+			if (SaveManager.GetBlockRecordForMode(CurrentGameMode) < 0){
 				SoundManager.Instance.Cheer();
 				SaveManager.SetRecord(CurrentGameMode, CurrentTouchableRow - 1);
 			}
-			else if (SaveManager.GetBlockRecordForTheme(CurrentGameMode) < CurrentTouchableRow - 1){
+			else if (SaveManager.GetBlockRecordForMode(CurrentGameMode) < CurrentTouchableRow - 1){
 				SoundManager.Instance.Cheer();
 				SaveManager.SetRecord(CurrentGameMode, CurrentTouchableRow - 1);
 			}
@@ -917,11 +917,11 @@ public class GameSceneManager : MonoBehaviour {
 		switch(CurrentGameMode){
 		case GameMode.jingdian:
 		default:
-			if (SaveManager.GetTimeRecordForTheme(CurrentGameMode) < 0){
+			if (SaveManager.GetTimeRecordForMode(CurrentGameMode) < 0){
 				TextOnScreen5.text = "最佳: -.---''";
 			}
 			else{
-				TextOnScreen5.text = "最佳: " + SaveManager.GetTimeRecordForTheme(CurrentGameMode).ToString("0.000") + "''";
+				TextOnScreen5.text = "最佳: " + SaveManager.GetTimeRecordForMode(CurrentGameMode).ToString("0.000") + "''";
 			}
 			break;
 		case GameMode.jieji:
@@ -929,10 +929,10 @@ public class GameSceneManager : MonoBehaviour {
 		case GameMode.jieli:
 		case GameMode.xianjin:
 		case GameMode.shuangji:
-			TextOnScreen5.text = "最佳: " + SaveManager.GetBlockRecordForTheme(CurrentGameMode).ToString();
+			TextOnScreen5.text = "最佳: " + SaveManager.GetBlockRecordForMode(CurrentGameMode).ToString();
 			break;
 		case GameMode.jisu:
-			TextOnScreen5.text = "最佳: " + SaveManager.GetTimeRecordForTheme(CurrentGameMode).ToString("0.00") + "/S";
+			TextOnScreen5.text = "最佳: " + SaveManager.GetTimeRecordForMode(CurrentGameMode).ToString("0.00") + "/S";
 			break;
 		}
 		TextOnScreen5.transform.position = new Vector3(0, 0, GameOverPanel.transform.position.z - 0.1f);

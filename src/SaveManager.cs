@@ -4,7 +4,7 @@ public static class SaveManager{
     /// <summary>
     /// 获取当前BlockWide模式下的最佳时间记录
     /// </summary>
-    public static float GetTimeRecordForTheme(GameMode gamemode)
+    public static float GetTimeRecordForMode(GameMode gamemode)
     {
         switch (gamemode)
         {
@@ -25,7 +25,7 @@ public static class SaveManager{
     /// <summary>
     /// 获取当前非BlockWide模式下的最大存活块数
     /// </summary>
-    public static int GetBlockRecordForTheme(GameMode gamemode)
+    public static int GetBlockRecordForMode(GameMode gamemode)
     {     
         switch (gamemode)
         {

@@ -37,7 +37,7 @@ public class MenuAndClassicTests : Session
 		Assert.Contains ("经典模式", screen);
 		Assert.Matches ("text TextPrefab\\(Clone\\) #808080FF 320 710 \\d+\\.\\d{3}''", screen);
 		Assert.Contains ("最佳: ", screen);
-		Assert.True (SaveManager.GetTimeRecordForTheme (GameMode.jingdian) > 0);
+		Assert.True (SaveManager.GetTimeRecordForMode (GameMode.jingdian) > 0);
 		Assert.Contains ("play cheer", printed.ToString ());
 	}
 
@@ -55,7 +55,7 @@ public class MenuAndClassicTests : Session
 		Type ("wait 1.5");
 		string screen = Screen ();
 		Assert.Contains ("败了", screen);
-		Assert.Equal (-1, SaveManager.GetTimeRecordForTheme (GameMode.jingdian));
+		Assert.Equal (-1, SaveManager.GetTimeRecordForMode (GameMode.jingdian));
 	}
 
 	[Fact]

@@ -49,7 +49,7 @@ public class ModeTests : Session
 		Assert.Contains ("320 966 街机模式", screen);
 		Assert.Contains ("320 710 3\n", screen);
 		Assert.Contains ("最佳: 3\n", screen);
-		Assert.Equal (3, SaveManager.GetBlockRecordForTheme (GameMode.jieji));
+		Assert.Equal (3, SaveManager.GetBlockRecordForMode (GameMode.jieji));
 	}
 
 	[Fact]
@@ -78,7 +78,7 @@ public class ModeTests : Session
 		string speed = Regex.Match (screen, "320 710 (\\d\\.\\d\\d)/S").Groups [1].Value;
 		Assert.Contains ("320 966 极速模式", screen);
 		Assert.Contains ("最佳: " + speed + "/S", screen);
-		Assert.Equal (speed, SaveManager.GetTimeRecordForTheme (GameMode.jisu).ToString ("0.00"));
+		Assert.Equal (speed, SaveManager.GetTimeRecordForMode (GameMode.jisu).ToString ("0.00"));
 	}
 
 	[Fact]
@@ -176,12 +176,12 @@ public class ModeTests : Session
 		Open (button);
 		Keep (4);
 		Type ("wait 4");
-		float best = mode == GameMode.jisu ? SaveManager.GetTimeRecordForTheme (mode) : SaveManager.GetBlockRecordForTheme (mode);
+		float best = mode == GameMode.jisu ? SaveManager.GetTimeRecordForMode (mode) : SaveManager.GetBlockRecordForMode (mode);
 		Type ("tap 491 284", "wait 0.5", "tap 320 500");
 		Keep (1);
 		Type ("wait 4");
 		string screen = Screen ();
-		Assert.Equal (best, mode == GameMode.jisu ? SaveManager.GetTimeRecordForTheme (mode) : SaveManager.GetBlockRecordForTheme (mode));
+		Assert.Equal (best, mode == GameMode.jisu ? SaveManager.GetTimeRecordForMode (mode) : SaveManager.GetBlockRecordForMode (mode));
 		Assert.Contains ("最佳: " + best.ToString (format), screen);
 		Assert.DoesNotContain ("320 710 " + best.ToString (format), screen);
 	}

@@ -49,20 +49,20 @@ public class RuleTests : Session
 	[Fact]
 	public void RecordsAreMinusOneUntilSavedClampedAtZeroAndKeptByType ()
 	{
-		Assert.Equal (-1, SaveManager.GetTimeRecordForTheme (GameMode.jingdian));
-		Assert.Equal (-1, SaveManager.GetBlockRecordForTheme (GameMode.jieji));
+		Assert.Equal (-1, SaveManager.GetTimeRecordForMode (GameMode.jingdian));
+		Assert.Equal (-1, SaveManager.GetBlockRecordForMode (GameMode.jieji));
 		SaveManager.SetRecord (GameMode.jingdian, -2.5f);
 		SaveManager.SetRecord (GameMode.jieji, -3);
-		Assert.Equal (0, SaveManager.GetTimeRecordForTheme (GameMode.jingdian));
-		Assert.Equal (0, SaveManager.GetBlockRecordForTheme (GameMode.jieji));
+		Assert.Equal (0, SaveManager.GetTimeRecordForMode (GameMode.jingdian));
+		Assert.Equal (0, SaveManager.GetBlockRecordForMode (GameMode.jieji));
 
 		// An int written for a mode read as a time gives the default, not the int.
 		SaveManager.SetRecord (GameMode.jisu, 5);
-		Assert.Equal (-1, SaveManager.GetTimeRecordForTheme (GameMode.jisu));
+		Assert.Equal (-1, SaveManager.GetTimeRecordForMode (GameMode.jisu));
 
 		// A mode asked through the other kind of record is refused.
-		Assert.Equal (0, SaveManager.GetTimeRecordForTheme (GameMode.chan));
-		Assert.Equal (0, SaveManager.GetBlockRecordForTheme (GameMode.jingdian));
+		Assert.Equal (0, SaveManager.GetTimeRecordForMode (GameMode.chan));
+		Assert.Equal (0, SaveManager.GetBlockRecordForMode (GameMode.jingdian));
 		Assert.Equal (2, Errors ());
 	}
 
