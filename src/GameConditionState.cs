@@ -1,5 +1,5 @@
 /// <summary>
-/// Values are explicit integers, so reordering members would change any stored or serialized state.
+/// Values are explicit integers, so reordering members does not change any stored or serialized state.
 /// </summary>
 public enum GameConditionState {
 	Uninitialized = 0,
