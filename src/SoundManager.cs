@@ -26,7 +26,7 @@ public class SoundManager : MonoBehaviour
 	AudioClip errorClip;
 	AudioClip cheerClip;
 	AudioClip touchClip;
-	Queue<GameObject> SoundClip;
+	Queue<GameObject> SoundSources;
 	List<string> Songs;
 	/// <summary>
 	/// Cycles None, Piano, Normal and back to None, saving each change.
@@ -70,14 +70,14 @@ public class SoundManager : MonoBehaviour
 		errorClip = Resources.Load ("Sound/error", typeof(AudioClip)) as AudioClip;
 		cheerClip = Resources.Load ("Sound/cheer", typeof(AudioClip)) as AudioClip;
 		touchClip = Resources.Load ("Sound/touch", typeof(AudioClip)) as AudioClip;
-		SoundClip = new Queue<GameObject> ();
+		SoundSources = new Queue<GameObject> ();
 		// Each play takes the oldest source and re-queues it, so the sixteenth overlapping sound
 		// cuts off the first.
 		for (int i = 0; i < 15; i++) {
 			GameObject obj = new GameObject (i.ToString ());
 			obj.AddComponent<AudioSource> ();
 			obj.transform.parent = transform;
-			SoundClip.Enqueue (obj);
+			SoundSources.Enqueue (obj);
 		}
 		Songs = new List<string> ();
 		// Each letter is one note: 'A' maps to clip 0, 'Z' to clip 25; characters outside A to Z
@@ -105,16 +105,16 @@ public class SoundManager : MonoBehaviour
 			break;
 		case SoundMode.Normal:
 			{				
-				GameObject temp = SoundClip.Dequeue ();
+				GameObject temp = SoundSources.Dequeue ();
 				temp.GetComponent<AudioSource> ().clip = touchClip;
 				temp.GetComponent<AudioSource> ().loop = false;
 				temp.GetComponent<AudioSource> ().Play ();
-				SoundClip.Enqueue (temp);				
+				SoundSources.Enqueue (temp);				
 				break;
 			}
 		default:
 			{				
-				GameObject temp = SoundClip.Dequeue ();
+				GameObject temp = SoundSources.Dequeue ();
 				// Checked before reading, so a finished song picks a new random song and restarts
 				// at its first note.
 				if (PianoClipIndex == CurrentSong.Length) {
@@ -126,7 +126,7 @@ public class SoundManager : MonoBehaviour
 				PianoClipIndex++;
 				temp.GetComponent<AudioSource> ().loop = false;
 				temp.GetComponent<AudioSource> ().Play ();
-				SoundClip.Enqueue (temp);				
+				SoundSources.Enqueue (temp);				
 				break;
 			}
 		}
@@ -139,20 +139,20 @@ public class SoundManager : MonoBehaviour
 			break;
 		case SoundMode.Normal:
 			{				
-				GameObject temp = SoundClip.Dequeue ();
+				GameObject temp = SoundSources.Dequeue ();
 				temp.GetComponent<AudioSource> ().clip = errorClip;
 				temp.GetComponent<AudioSource> ().loop = false;
 				temp.GetComponent<AudioSource> ().Play ();
-				SoundClip.Enqueue (temp);				
+				SoundSources.Enqueue (temp);				
 				break;
 			}
 		default:
 			{				
-				GameObject temp = SoundClip.Dequeue ();
+				GameObject temp = SoundSources.Dequeue ();
 				temp.GetComponent<AudioSource> ().clip = error_pianoClip;
 				temp.GetComponent<AudioSource> ().loop = false;
 				temp.GetComponent<AudioSource> ().Play ();
-				SoundClip.Enqueue (temp);				
+				SoundSources.Enqueue (temp);				
 				break;
 			}
 		}
@@ -165,32 +165,32 @@ public class SoundManager : MonoBehaviour
 			break;
 		case SoundMode.Normal:
 			{				
-				GameObject temp = SoundClip.Dequeue ();
+				GameObject temp = SoundSources.Dequeue ();
 				temp.GetComponent<AudioSource> ().clip = touchClip;
 				temp.GetComponent<AudioSource> ().loop = false;
 				temp.GetComponent<AudioSource> ().Play ();
-				SoundClip.Enqueue (temp);				
+				SoundSources.Enqueue (temp);				
 				break;
 			}
 		default:
 			{				
-				GameObject temp = SoundClip.Dequeue ();
+				GameObject temp = SoundSources.Dequeue ();
 				// In Piano mode button taps play a random note instead of advancing the song.
 				temp.GetComponent<AudioSource> ().clip = PianoClips [Random.Range (0, PianoClips.Count)];
 				temp.GetComponent<AudioSource> ().loop = false;
 				temp.GetComponent<AudioSource> ().Play ();
-				SoundClip.Enqueue (temp);				
+				SoundSources.Enqueue (temp);				
 				break;
 			}
 		}
 	}
 	public void Cheer ()
 	{
-		GameObject temp = SoundClip.Dequeue ();
+		GameObject temp = SoundSources.Dequeue ();
 		temp.GetComponent<AudioSource> ().clip = cheerClip;
 		temp.GetComponent<AudioSource> ().loop = false;
 		temp.GetComponent<AudioSource> ().Play ();
-		SoundClip.Enqueue (temp);
+		SoundSources.Enqueue (temp);
 	}
 	
 }
